@@ -1,0 +1,39 @@
+using System;
+using UnityEngine;
+using Boo.Lang;
+using UnityScript.Lang;
+
+[Serializable]
+public class BackButton : MonoBehaviour
+{
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+		int i = 0;
+		Touch[] touchArray = Input.touches;
+		for (int index = touchArray.Length; i < index; i++)
+		{
+			Touch touch = touchArray[i];
+			bool flag = guiTexture.HitTest(touch.position);
+			if (flag)
+			{
+				// Only the Ended phase triggers, so the title scene loads when the finger lifts.
+				TouchPhase phase = touch.phase;
+				TouchPhase kPhase = TouchPhase.Ended;
+				bool flag2 = phase == kPhase;
+				if (flag2)
+				{
+					Application.LoadLevel("title");
+				}
+			}
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

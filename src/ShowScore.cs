@@ -1,0 +1,114 @@
+using System;
+using UnityEngine;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+using Array = UnityScript.Lang.Array;
+
+[Serializable]
+public class ShowScore : MonoBehaviour
+{
+	public string[] rank;
+
+	public ShowScore()
+	{
+		rank = new string[]
+		{
+			"1st",
+			"2nd",
+			"3rd",
+			"4th",
+			"5th",
+			"6th",
+			"7th",
+			"8th",
+			"9th",
+			"10th"
+		};
+	}
+
+	public virtual void Start()
+	{
+		// Snapshot all ten slots first, because the shift below overwrites slots it still needs to
+		// read.
+		Array array = new Array();
+		Array array2 = new Array();
+		for (int i = 0; i < 10; i++)
+		{
+			array.push((object)(PlayerPrefs.GetFloat(RuntimeServices.op_Addition("Score", (object)i))));
+			array2.push((object)(PlayerPrefs.GetString(RuntimeServices.op_Addition("Date", (object)i))));
+		}
+		// 11 matches no row, so when this run does not place, no row is indented.
+		int rank0 = 11;
+		// Scores are kept highest first. Unset slots read 0, so any positive time enters an empty
+		// table.
+		for (int i2 = 0; i2 < 10; i2++)
+		{
+			float elapsedtime = ElapsedTime.elapsedtime;
+			float num = PlayerPrefs.GetFloat(RuntimeServices.op_Addition("Score", (object)i2));
+			// Strictly greater, so a tie ranks below the stored entry.
+			bool flag = !(elapsedtime > num);
+			bool flag2 = !flag;
+			if (flag2)
+			{
+				// Move snapshot entries i2 to 8 down one slot, dropping the old tenth entry.
+				for (int j = i2; j < 9; j++)
+				{
+					PlayerPrefs.SetFloat(RuntimeServices.op_Addition("Score", (object)(j + 1)), RuntimeServices.UnboxSingle(array[j]));
+					PlayerPrefs.SetString(RuntimeServices.op_Addition("Date", (object)(j + 1)), (string)RuntimeServices.Coerce(array2[j], typeof(string)));
+				}
+				rank0 = i2;
+				PlayerPrefs.SetFloat(RuntimeServices.op_Addition("Score", (object)i2), ElapsedTime.elapsedtime);
+				PlayerPrefs.SetString(RuntimeServices.op_Addition("Date", (object)i2), DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"));
+				break;
+			}
+		}
+		guiText.text = "SCORE\n";
+		// Zero means there is no new run, so the current-run line is left out.
+		bool flag3 = ElapsedTime.elapsedtime != 0f;
+		// Now is read again here, so the shown date may differ by a second from the stored one.
+		string arg = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
+		string arg2 = ElapsedTime.elapsedtime.ToString("F2");
+		if (flag3)
+		{
+			guiText.text = RuntimeServices.op_Addition(guiText.text, RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(arg, ", "), arg2), "[s]\n"));
+		}
+		// Pass the score to Tweet, then clear it. A later load without a new run then inserts
+		// nothing, since 0 never beats a stored score.
+		Tweet.score = ElapsedTime.elapsedtime;
+		ElapsedTime.elapsedtime = 0f;
+		guiText.text = RuntimeServices.op_Addition(guiText.text, "\n");
+		for (int jj = 0; jj < 10; jj++)
+		{
+			int k = (int)rank0;
+			bool flag4 = k == jj;
+			if (flag4)
+			{
+				// The indent marks the row just inserted.
+				guiText.text = RuntimeServices.op_Addition(guiText.text, "     ");
+			}
+			string arg3 = rank[jj];
+			string arg4 = PlayerPrefs.GetString(RuntimeServices.op_Addition("Date", (object)jj));
+			string arg5 = PlayerPrefs.GetFloat(RuntimeServices.op_Addition("Score", (object)jj)).ToString("F2");
+			guiText.text = RuntimeServices.op_Addition(guiText.text, RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(arg3, ": "), arg4), ", "), arg5), "[s]"), "\n"));
+		}
+		bool flag5 = Screen.width >= 1000;
+		if (flag5)
+		{
+			guiText.fontSize = 35;
+		}
+		bool flag6 = Screen.width >= 1900;
+		if (flag6)
+		{
+			guiText.fontSize = 50;
+		}
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}
