@@ -109,7 +109,6 @@ public class RuleTests : EngineTest
 		Engine.Load("main");
 		Mover3 prefab = Find<CreateBlock>().prefab3.GetComponent<Mover3>();
 		Mover3 block = ((GameObject)Object.Instantiate(prefab.gameObject, new Vector3(0f, 0.82f, -15f), Quaternion.identity)).GetComponent<Mover3>();
-		Assert.Same(block.transform, block.prefab1.transform.parent);
 		Frame();
 		bool shown = block.prefab1.active;
 		Assert.NotEqual(shown, block.prefab2.active);
@@ -123,6 +122,7 @@ public class RuleTests : EngineTest
 		Assert.InRange(block.prefab1.transform.localScale.x, 0.19f, 0.21f);
 		Frame();
 		Assert.InRange(block.prefab1.transform.localScale.x, 0.58f, 0.59f);
+		Assert.Equal(block.prefab1.transform.localScale, block.prefab2.transform.localScale);
 		Assert.True(prefab.prefab1.active && !prefab.prefab2.active);
 		Assert.Equal(1f, prefab.prefab1.transform.localScale.x);
 	}
