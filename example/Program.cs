@@ -116,7 +116,7 @@ public static class Program
 	/// <summary>Prints each text, icon and block that changed since the last line.</summary>
 	private static void Show()
 	{
-		foreach (GameObject o in Engine.scene.ToList())
+		foreach (GameObject o in Engine.scene)
 		{
 			GUIText text = o.GetComponent<GUIText>();
 			GUITexture image = o.GetComponent<GUITexture>();
