@@ -34,7 +34,7 @@ public static class Program
 						Console.WriteLine("no image " + words[1]);
 						break;
 					}
-					Tap(new Vector2(image.pixelInset.x + image.pixelInset.width / 2, image.pixelInset.y + image.pixelInset.height / 2));
+					Tap(Centre(image.pixelInset));
 					break;
 				case "touch":
 					Tap(new Vector2(Number(words[1]), Number(words[2])));
@@ -68,6 +68,11 @@ public static class Program
 	private static float Number(string word)
 	{
 		return float.Parse(word, CultureInfo.InvariantCulture);
+	}
+
+	public static Vector2 Centre(Rect rect)
+	{
+		return new Vector2(rect.x + rect.width / 2, rect.y + rect.height / 2);
 	}
 
 	private static void Tap(Vector2 point)

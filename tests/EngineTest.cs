@@ -54,8 +54,7 @@ public abstract class EngineTest
 
 	protected static Vector2 Centre(string image)
 	{
-		Rect rect = Engine.scene.First(o => o.name == image).GetComponent<GUITexture>().pixelInset;
-		return new Vector2(rect.x + rect.width / 2, rect.y + rect.height / 2);
+		return Program.Centre(Engine.scene.First(o => o.name == image).GetComponent<GUITexture>().pixelInset);
 	}
 
 	protected static T Find<T>() where T : Component
