@@ -4,7 +4,7 @@ using Boo.Lang;
 using UnityScript.Lang;
 
 /// <summary>
-/// Static latch set by any touch phase on this button; only Controller clears it, after starting a
+/// Static latch set when a touch begins on this button; only Controller clears it, after starting a
 /// jump.
 /// </summary>
 [Serializable]
@@ -24,7 +24,7 @@ public class ActionButton : MonoBehaviour
 		for (int index = touchArray.Length; i < index; i++)
 		{
 			Touch touch = touchArray[i];
-			bool flag = guiTexture.HitTest(touch.position);
+			bool flag = touch.phase == TouchPhase.Began && guiTexture.HitTest(touch.position);
 			if (flag)
 			{
 				touchchk = true;

@@ -15,7 +15,7 @@ public class CreateBlock : MonoBehaviour
 	public GameObject prefab3;
 	public GameObject prefab4;
 	[NonSerialized]
-	public static int interval = 3;
+	public static float interval = 3;
 	
 	public virtual IEnumerator Start()
 	{

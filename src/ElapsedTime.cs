@@ -15,9 +15,10 @@ public class ElapsedTime : MonoBehaviour
 	public virtual void Start()
 	{
 		// These statics outlive scene loads, so reset them here. ShowScore reads elapsedtime after
-		// this scene ends.
+		// this scene ends. Mover2 and Mover3 blocks read Mover.speed but never reset it.
 		elapsedtime = 0f;
 		speed = 1;
+		Mover.speed = 8;
 		bool flag = Screen.width >= 1000;
 		if (flag)
 		{
@@ -44,39 +45,37 @@ public class ElapsedTime : MonoBehaviour
 		if (elapsedtime > 10f)
 		{
 			Mover.speed = 8;
-			// The int cast truncates, so 2.8 through 2.0 all become 2. After 10 s the spawn
-			// interval drops from 3 to 2 and stays there.
-			CreateBlock.interval = (int)interval10;
+			CreateBlock.interval = interval10;
 			speed = 2;
 		}
 		if (elapsedtime > 20f)
 		{
 			Mover.speed = 9;
-			CreateBlock.interval = (int)interval20;
+			CreateBlock.interval = interval20;
 			speed = 3;
 		}
 		if (elapsedtime > 30f)
 		{
 			Mover.speed = 10;
-			CreateBlock.interval = (int)interval30;
+			CreateBlock.interval = interval30;
 			speed = 4;
 		}
 		if (elapsedtime > 40f)
 		{
 			Mover.speed = 11;
-			CreateBlock.interval = (int)interval40;
+			CreateBlock.interval = interval40;
 			speed = 5;
 		}
 		if (elapsedtime > 50f)
 		{
 			Mover.speed = 12;
-			CreateBlock.interval = (int)interval50;
+			CreateBlock.interval = interval50;
 			speed = 6;
 		}
 		if (elapsedtime > 60f)
 		{
 			Mover.speed = 15;
-			CreateBlock.interval = (int)interval50;
+			CreateBlock.interval = interval50;
 			speed = 7;
 		}
 	}

@@ -116,7 +116,7 @@ public class JobTests : EngineTest
 		Assert.Equal(35, text.fontSize);
 		Assert.Equal(2, ElapsedTime.speed);
 		Assert.Equal(8, Mover.speed);
-		Assert.Equal(2, CreateBlock.interval);
+		Assert.Equal(2.8f, CreateBlock.interval);
 	}
 
 	[Fact]

@@ -34,7 +34,7 @@ public class RuleTests : EngineTest
 	[Theory]
 	[InlineData(9.9f, 1, 3)]
 	[InlineData(60f, 7, 2)]
-	public void The_level_rises_only_past_each_ten_seconds(float time, int level, int interval)
+	public void The_level_rises_only_past_each_ten_seconds(float time, int level, float interval)
 	{
 		Scenes.Text<ElapsedTime>("time");
 		Frame();
