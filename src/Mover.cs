@@ -20,15 +20,15 @@ public class Mover : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float num = gameObject.transform.position.z + (float)speed * Time.deltaTime;
+		float num = gameObject.transform.position.z + speed * Time.deltaTime;
 		Vector3 vector = gameObject.transform.position;
-		float num2 = (vector.z = num);
-		Vector3 position = (gameObject.transform.position = vector);
+		vector.z = num;
+		gameObject.transform.position = vector;
 		float z = gameObject.transform.position.z;
 		bool flag = z > 10f;
 		if (flag)
 		{
-			Destroy((Object)gameObject);
+			Destroy(gameObject);
 		}
 	}
 
@@ -36,7 +36,7 @@ public class Mover : MonoBehaviour
 	{
 		// Any collision ends the game, and removing the block stops it from reporting again.
 		Controller.gameOverChk = true;
-		Destroy((Object)gameObject);
+		Destroy(gameObject);
 	}
 
 	public virtual void Main()

@@ -24,10 +24,10 @@ public class Mover2 : MonoBehaviour
 	public virtual void Update()
 	{
 		//移動
-		float num = gameObject.transform.position.z + (float)Mover.speed * Time.deltaTime;
+		float num = gameObject.transform.position.z + Mover.speed * Time.deltaTime;
 		Vector3 vector = gameObject.transform.position;
-		float num2 = (vector.z = num);
-		Vector3 position = (gameObject.transform.position = vector);
+		vector.z = num;
+		gameObject.transform.position = vector;
 		//縦方向
 		float y = gameObject.transform.position.y;
 		// Bounces between about 0.85 and 2.5 at 2 units per second. The direction flips only after
@@ -46,23 +46,23 @@ public class Mover2 : MonoBehaviour
 				updown_speed = 2;
 			}
 		}
-		float num3 = gameObject.transform.position.y + (float)updown_speed * Time.deltaTime;
+		float num3 = gameObject.transform.position.y + updown_speed * Time.deltaTime;
 		Vector3 vector2 = gameObject.transform.position;
-		float num4 = (vector2.y = num3);
-		Vector3 position2 = (gameObject.transform.position = vector2);
+		vector2.y = num3;
+		gameObject.transform.position = vector2;
 		//破壊検知
 		float z = gameObject.transform.position.z;
 		bool flag3 = z > 10f;
 		if (flag3)
 		{
-			Destroy((Object)gameObject);
+			Destroy(gameObject);
 		}
 	}
 
 	public virtual void OnCollisionEnter(Collision collision)
 	{
 		Controller.gameOverChk = true;
-		Destroy((Object)gameObject);
+		Destroy(gameObject);
 	}
 
 	public virtual void Main()

@@ -27,29 +27,25 @@ public class Mover3 : MonoBehaviour
 		bool flag = num == 1;
 		if (flag)
 		{
-			GameObject obj = prefab1;
-			bool flag2 = prefab1.active;
-			bool flag3 = (bool)(object)(obj.active = !flag2);
-			GameObject obj2 = prefab2;
-			bool flag4 = prefab2.active;
-			bool flag5 = (bool)(object)(obj2.active = !flag4);
+			prefab1.active = !prefab1.active;
+			prefab2.active = !prefab2.active;
 		}
 	}
 
 	public virtual void Update()
 	{
 		count += Time.deltaTime;
-		float z = gameObject.transform.position.z + (float)Mover.speed * Time.deltaTime;
+		float z = gameObject.transform.position.z + Mover.speed * Time.deltaTime;
 		Vector3 vector = gameObject.transform.position;
-		float num = (vector.z = z);
-		Vector3 position = (gameObject.transform.position = vector);
+		vector.z = z;
+		gameObject.transform.position = vector;
 		float z2 = gameObject.transform.position.z;
 		bool flag = z2 > 10f;
 		if (flag)
 		{
 			// Destroy is deferred to the end of the frame, so the rest of Update still runs this
 			// frame.
-			Destroy((Object)gameObject);
+			Destroy(gameObject);
 		}
 		bool flag2 = scale > 0.1f;
 		if (flag2)
@@ -64,12 +60,8 @@ public class Mover3 : MonoBehaviour
 		bool flag3 = count > 0.8f;
 		if (flag3)
 		{
-			GameObject obj = prefab1;
-			bool flag4 = prefab1.active;
-			bool flag5 = (bool)(object)(obj.active = !flag4);
-			GameObject obj2 = prefab2;
-			bool flag6 = prefab2.active;
-			bool flag7 = (bool)(object)(obj2.active = !flag6);
+			prefab1.active = !prefab1.active;
+			prefab2.active = !prefab2.active;
 			count = 0f;
 			scale = 0.6f;
 		}
@@ -78,7 +70,7 @@ public class Mover3 : MonoBehaviour
 	public virtual void OnCollisionEnter(Collision collision)
 	{
 		Controller.gameOverChk = true;
-		Destroy((Object)gameObject);
+		Destroy(gameObject);
 	}
 
 	public virtual void Main()
