@@ -15,11 +15,11 @@ public class BGMsetting : MonoBehaviour
 		// 0 means on, and an unset key reads as 0, so the icon starts as on.
 		if (num == 0)
 		{
-			((GUITexture)guiTexture).texture = ((Texture)bgmon);
+			guiTexture.texture = bgmon;
 		}
 		else
 		{
-			((GUITexture)guiTexture).texture = ((Texture)bgmoff);
+			guiTexture.texture = bgmoff;
 		}
 	}
 
@@ -43,13 +43,13 @@ public class BGMsetting : MonoBehaviour
 					int num = PlayerPrefs.GetInt("BGMsetting");
 					if (num == 0)
 					{
-						((GUITexture)guiTexture).texture = ((Texture)bgmoff);
+						guiTexture.texture = bgmoff;
 						// Any nonzero value means off, because every reader tests only for 0.
 						PlayerPrefs.SetInt("BGMsetting", -1);
 					}
 					else
 					{
-						((GUITexture)guiTexture).texture = ((Texture)bgmon);
+						guiTexture.texture = bgmon;
 						PlayerPrefs.SetInt("BGMsetting", 0);
 					}
 				}

@@ -27,7 +27,7 @@ public class CreateBlock : MonoBehaviour
 			int num = Random.Range(0, 4);
 			// The wait comes before the spawn, so the first block appears after one interval.
 			// interval is read again on each pass, so changes apply from the next block.
-			yield return (object)new WaitForSeconds((float)interval);
+			yield return new WaitForSeconds(interval);
 			bool flag = num == 1;
 			if (!flag)
 			{
@@ -37,21 +37,21 @@ public class CreateBlock : MonoBehaviour
 					bool flag3 = num == 3;
 					if (!flag3)
 					{
-						Instantiate((Object)prefab4, new Vector3(0f, 2f, -15f), Quaternion.identity);
+						Instantiate(prefab4, new Vector3(0f, 2f, -15f), Quaternion.identity);
 					}
 					else
 					{
-						Instantiate((Object)prefab3, new Vector3(0f, 0.82f, -15f), Quaternion.identity);
+						Instantiate(prefab3, new Vector3(0f, 0.82f, -15f), Quaternion.identity);
 					}
 				}
 				else
 				{
-					Instantiate((Object)prefab2, new Vector3(0f, 2f, -15f), Quaternion.identity);
+					Instantiate(prefab2, new Vector3(0f, 2f, -15f), Quaternion.identity);
 				}
 			}
 			else
 			{
-				Instantiate((Object)prefab1, new Vector3(0f, 0.82f, -15f), Quaternion.identity);
+				Instantiate(prefab1, new Vector3(0f, 0.82f, -15f), Quaternion.identity);
 			}
 		}
 	}
