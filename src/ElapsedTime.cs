@@ -39,7 +39,7 @@ public class ElapsedTime : MonoBehaviour
 		float interval40 = 2.2f;
 		float interval50 = 2f;
 		elapsedtime += Time.deltaTime;
-		guiText.text = RuntimeServices.op_Addition("Time:", elapsedtime.ToString("F2"));
+		guiText.text = "Time:" + elapsedtime.ToString("F2");
 		// Checks run in ascending order without else, so the highest threshold passed wins on each
 		// frame.
 		if (elapsedtime > 10f)

@@ -35,8 +35,8 @@ public class ShowScore : MonoBehaviour
 		Array array2 = new Array();
 		for (int i = 0; i < 10; i++)
 		{
-			array.push((object)(PlayerPrefs.GetFloat(RuntimeServices.op_Addition("Score", (object)i))));
-			array2.push((object)(PlayerPrefs.GetString(RuntimeServices.op_Addition("Date", (object)i))));
+			array.push(PlayerPrefs.GetFloat("Score" + i));
+			array2.push(PlayerPrefs.GetString("Date" + i));
 		}
 		// 11 matches no row, so when this run does not place, no row is indented.
 		int rank0 = 11;
@@ -45,7 +45,7 @@ public class ShowScore : MonoBehaviour
 		for (int i2 = 0; i2 < 10; i2++)
 		{
 			float elapsedtime = ElapsedTime.elapsedtime;
-			float num = PlayerPrefs.GetFloat(RuntimeServices.op_Addition("Score", (object)i2));
+			float num = PlayerPrefs.GetFloat("Score" + i2);
 			// Strictly greater, so a tie ranks below the stored entry.
 			bool flag = !(elapsedtime > num);
 			bool flag2 = !flag;
@@ -54,12 +54,12 @@ public class ShowScore : MonoBehaviour
 				// Move snapshot entries i2 to 8 down one slot, dropping the old tenth entry.
 				for (int j = i2; j < 9; j++)
 				{
-					PlayerPrefs.SetFloat(RuntimeServices.op_Addition("Score", (object)(j + 1)), RuntimeServices.UnboxSingle(array[j]));
-					PlayerPrefs.SetString(RuntimeServices.op_Addition("Date", (object)(j + 1)), (string)RuntimeServices.Coerce(array2[j], typeof(string)));
+					PlayerPrefs.SetFloat("Score" + (j + 1), (float)array[j]);
+					PlayerPrefs.SetString("Date" + (j + 1), (string)array2[j]);
 				}
 				rank0 = i2;
-				PlayerPrefs.SetFloat(RuntimeServices.op_Addition("Score", (object)i2), ElapsedTime.elapsedtime);
-				PlayerPrefs.SetString(RuntimeServices.op_Addition("Date", (object)i2), DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"));
+				PlayerPrefs.SetFloat("Score" + i2, ElapsedTime.elapsedtime);
+				PlayerPrefs.SetString("Date" + i2, DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"));
 				break;
 			}
 		}
@@ -71,13 +71,13 @@ public class ShowScore : MonoBehaviour
 		string arg2 = ElapsedTime.elapsedtime.ToString("F2");
 		if (flag3)
 		{
-			guiText.text = RuntimeServices.op_Addition(guiText.text, RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(arg, ", "), arg2), "[s]\n"));
+			guiText.text += arg + ", " + arg2 + "[s]\n";
 		}
 		// Pass the score to Tweet, then clear it. A later load without a new run then inserts
 		// nothing, since 0 never beats a stored score.
 		Tweet.score = ElapsedTime.elapsedtime;
 		ElapsedTime.elapsedtime = 0f;
-		guiText.text = RuntimeServices.op_Addition(guiText.text, "\n");
+		guiText.text += "\n";
 		for (int jj = 0; jj < 10; jj++)
 		{
 			int k = (int)rank0;
@@ -85,12 +85,12 @@ public class ShowScore : MonoBehaviour
 			if (flag4)
 			{
 				// The indent marks the row just inserted.
-				guiText.text = RuntimeServices.op_Addition(guiText.text, "     ");
+				guiText.text += "     ";
 			}
 			string arg3 = rank[jj];
-			string arg4 = PlayerPrefs.GetString(RuntimeServices.op_Addition("Date", (object)jj));
-			string arg5 = PlayerPrefs.GetFloat(RuntimeServices.op_Addition("Score", (object)jj)).ToString("F2");
-			guiText.text = RuntimeServices.op_Addition(guiText.text, RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(arg3, ": "), arg4), ", "), arg5), "[s]"), "\n"));
+			string arg4 = PlayerPrefs.GetString("Date" + jj);
+			string arg5 = PlayerPrefs.GetFloat("Score" + jj).ToString("F2");
+			guiText.text += arg3 + ": " + arg4 + ", " + arg5 + "[s]\n";
 		}
 		bool flag5 = Screen.width >= 1000;
 		if (flag5)

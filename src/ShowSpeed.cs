@@ -25,7 +25,7 @@ public class ShowSpeed : MonoBehaviour
 
 	public virtual void Update()
 	{
-		guiText.text = RuntimeServices.op_Addition("Speed:", (object)ElapsedTime.speed);
+		guiText.text = "Speed:" + ElapsedTime.speed;
 	}
 
 	public virtual void Main()

@@ -30,8 +30,8 @@ public class Tweet : MonoBehaviour
 				{
 					// The text is escaped before being appended to the intent URL, so spaces, #
 					// and other reserved characters survive.
-					string text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, score.ToString("F2")), " [s] http://game.example/running #Unity_Chan_Running");
-					Application.OpenURL(RuntimeServices.op_Addition("https://twitter.com/intent/tweet?text=", WWW.EscapeURL(text)));
+					string text = score.ToString("F2") + " [s] http://game.example/running #Unity_Chan_Running";
+					Application.OpenURL("https://twitter.com/intent/tweet?text=" + WWW.EscapeURL(text));
 				}
 			}
 		}
