@@ -35,10 +35,7 @@ public class BGMsetting : MonoBehaviour
 			{
 				// Acting only on Ended flips the setting once per tap, not on every frame the
 				// finger stays down.
-				TouchPhase phase = touch.phase;
-				TouchPhase kPhase = TouchPhase.Ended;
-				bool flag2 = phase == kPhase;
-				if (flag2)
+				if (touch.phase == TouchPhase.Ended)
 				{
 					int num = PlayerPrefs.GetInt("BGMsetting");
 					if (num == 0)

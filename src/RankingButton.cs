@@ -22,10 +22,7 @@ public class RankingButton : MonoBehaviour
 			if (flag)
 			{
 				// Only the Ended phase triggers, so the ranking scene loads when the finger lifts.
-				TouchPhase phase = touch.phase;
-				TouchPhase kPhase = TouchPhase.Ended;
-				bool flag2 = phase == kPhase;
-				if (flag2)
+				if (touch.phase == TouchPhase.Ended)
 				{
 					Application.LoadLevel("ranking");
 				}

@@ -23,10 +23,7 @@ public class Tweet : MonoBehaviour
 			bool flag = guiTexture.HitTest(touch.position);
 			if (flag)
 			{
-				TouchPhase phase = touch.phase;
-				TouchPhase kPhase = TouchPhase.Ended;
-				bool flag2 = phase == kPhase;
-				if (flag2)
+				if (touch.phase == TouchPhase.Ended)
 				{
 					// The text is escaped before being appended to the intent URL, so spaces, #
 					// and other reserved characters survive.
