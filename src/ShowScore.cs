@@ -47,9 +47,7 @@ public class ShowScore : MonoBehaviour
 			float elapsedtime = ElapsedTime.elapsedtime;
 			float num = PlayerPrefs.GetFloat("Score" + i2);
 			// Strictly greater, so a tie ranks below the stored entry.
-			bool flag = !(elapsedtime > num);
-			bool flag2 = !flag;
-			if (flag2)
+			if (elapsedtime > num)
 			{
 				// Move snapshot entries i2 to 8 down one slot, dropping the old tenth entry.
 				for (int j = i2; j < 9; j++)
@@ -80,9 +78,7 @@ public class ShowScore : MonoBehaviour
 		guiText.text += "\n";
 		for (int jj = 0; jj < 10; jj++)
 		{
-			int k = (int)rank0;
-			bool flag4 = k == jj;
-			if (flag4)
+			if (rank0 == jj)
 			{
 				// The indent marks the row just inserted.
 				guiText.text += "     ";
