@@ -31,15 +31,15 @@ public class ShowScore : MonoBehaviour
 	{
 		// Snapshot all ten slots first, because the shift below overwrites slots it still needs to
 		// read.
-		Array array = new Array();
-		Array array2 = new Array();
+		Array scores = new Array();
+		Array dates = new Array();
 		for (int i = 0; i < 10; i++)
 		{
-			array.push(PlayerPrefs.GetFloat("Score" + i));
-			array2.push(PlayerPrefs.GetString("Date" + i));
+			scores.push(PlayerPrefs.GetFloat("Score" + i));
+			dates.push(PlayerPrefs.GetString("Date" + i));
 		}
 		// 11 matches no row, so when this run does not place, no row is indented.
-		int rank0 = 11;
+		int newRank = 11;
 		// Scores are kept highest first. Unset slots read 0, so any positive time enters an empty
 		// table.
 		for (int i2 = 0; i2 < 10; i2++)
@@ -52,10 +52,10 @@ public class ShowScore : MonoBehaviour
 				// Move snapshot entries i2 to 8 down one slot, dropping the old tenth entry.
 				for (int j = i2; j < 9; j++)
 				{
-					PlayerPrefs.SetFloat("Score" + (j + 1), (float)array[j]);
-					PlayerPrefs.SetString("Date" + (j + 1), (string)array2[j]);
+					PlayerPrefs.SetFloat("Score" + (j + 1), (float)scores[j]);
+					PlayerPrefs.SetString("Date" + (j + 1), (string)dates[j]);
 				}
-				rank0 = i2;
+				newRank = i2;
 				PlayerPrefs.SetFloat("Score" + i2, ElapsedTime.elapsedtime);
 				PlayerPrefs.SetString("Date" + i2, DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"));
 				break;
@@ -78,7 +78,7 @@ public class ShowScore : MonoBehaviour
 		guiText.text += "\n";
 		for (int jj = 0; jj < 10; jj++)
 		{
-			if (rank0 == jj)
+			if (newRank == jj)
 			{
 				// The indent marks the row just inserted.
 				guiText.text += "     ";
