@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-/// <summary>One test a job of ../shared/jobs.md, through the scenes as the example builds them.</summary>
+/// <summary>One test for each thing the game does, through the scenes as the example builds them.</summary>
 public class JobTests : EngineTest
 {
 	[Fact]
